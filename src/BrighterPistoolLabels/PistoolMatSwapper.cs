@@ -43,8 +43,6 @@ namespace BrighterPistoolLabels
             {
                 if ( bay.ActualPrefab.GetComponent< ToolGun >() != null )
                 {
-                    var meshs = bay.ActualPrefab.GetComponentsInChildren< MeshRenderer >();
-                
                     if ( ToolGunMats.TryGetValue( bay.ActualPrefab.GetComponent< ToolGun >().GetType(), out Material newMat ) )
                     {
                         bay.ProxyMat_Holstered = newMat;
