@@ -58,12 +58,12 @@ namespace BrighterPistoolLabels
         {
             orig( self );
 
-            if ( self is ToolGun t )
+            if ( self is ToolGun toolGun )
             {
-                var meshs = t.GetComponentsInChildren< MeshRenderer >();
+                var meshs = toolGun.GetComponentsInChildren< MeshRenderer >();
                 foreach ( var mesh in meshs )
-                    if ( mesh.gameObject != t.Laser.gameObject ) // don't alter lasers on other toolguns
-                        mesh.material = ToolGunMats[ t.GetType() ];
+                    if ( mesh.gameObject != toolGun.Laser.gameObject ) // don't alter lasers on other toolguns
+                        mesh.material = ToolGunMats[ toolGun.GetType() ];
             }
         }
     }
