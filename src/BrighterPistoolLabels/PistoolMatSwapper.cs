@@ -60,8 +60,7 @@ namespace BrighterPistoolLabels
 
             if ( self is ToolGun toolGun )
             {
-                var meshs = toolGun.GetComponentsInChildren< MeshRenderer >();
-                foreach ( var mesh in meshs )
+                foreach ( var mesh in toolGun.GetComponentsInChildren< MeshRenderer >() )
                     if ( mesh.gameObject != toolGun.Laser.gameObject ) // don't alter lasers on other toolguns
                         mesh.material = ToolGunMats[ toolGun.GetType() ];
             }
