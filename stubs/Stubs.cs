@@ -24,11 +24,6 @@ namespace BepInEx
     }
 }
 
-namespace BepInEx.Configuration
-{
-    public class ConfigFile { }
-}
-
 namespace UnityEngine
 {
     public class Object

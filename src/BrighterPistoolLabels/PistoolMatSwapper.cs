@@ -1,5 +1,4 @@
 using BepInEx;
-using BepInEx.Configuration;
 using FistVR;
 using System.IO;
 using System.Collections.Generic;
